@@ -1,12 +1,13 @@
 using Microsoft.Extensions.Logging;
 using System;
 using System.Threading.Tasks;
-using SMS = AlibabaCloud.SDK.Dysmsapi20170525;
 using AlibabaCloud.SDK.Dysmsapi20170525.Models;
 using FendeNor.Log;
 
 namespace FendeNor.Aliyun.SMS
 {
+    using SMS = AlibabaCloud.SDK.Dysmsapi20170525;
+
     /// <summary>
     /// Sends text messages through Dysmsapi using the configured signature. Both overloads catch
     /// every exception and report it as false, so callers never see an exception from a send.
