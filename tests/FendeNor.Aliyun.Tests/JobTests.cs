@@ -18,9 +18,10 @@ public sealed class ServerFixture : IDisposable
     {
         var probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
-        Endpoint = $"127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}";
+        var port = ((IPEndPoint)probe.LocalEndpoint).Port;
         probe.Stop();
-        Server.Start(int.Parse(Endpoint.Split(':')[1]));
+        Server.Start(port);
+        Endpoint = $"127.0.0.1:{port}";
         Directory.CreateDirectory(Cards);
     }
 
