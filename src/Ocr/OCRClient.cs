@@ -4,7 +4,6 @@ using AlibabaCloud.OpenApiClient.Models;
 using AlibabaCloud.SDK.Ocr_api20210707;
 using AlibabaCloud.SDK.Ocr_api20210707.Models;
 using Microsoft.Extensions.Logging;
-using Newtonsoft.Json;
 using FendeNor.Aliyun.OCR;
 using FendeNor.Core;
 using FendeNor.Extensions;
@@ -17,13 +16,13 @@ namespace FendeNor.Aliyun.Ocr;
 /// </summary>
 public class OCRClient
 {
-    private readonly OCR.OCROptions _options;
+    private readonly OCROptions _options;
     private readonly ILogger? _logger;
 
     /// <summary>
     /// The logger is optional. Without one, failures are still returned but not logged.
     /// </summary>
-    public OCRClient(OCR.OCROptions options, ILogger? logger = null)
+    public OCRClient(OCROptions options, ILogger? logger = null)
     {
         _options = options;
         _logger = logger;
@@ -35,7 +34,7 @@ public class OCRClient
     /// </summary>
     public Client CreateClient()
     {
-        var config = new AlibabaCloud.OpenApiClient.Models.Config
+        var config = new Config
         {
             AccessKeyId = _options.AccessKeyId,
             AccessKeySecret = _options.Secret,
@@ -103,7 +102,7 @@ public class OCRClient
     /// </summary>
     /// <param name="url"></param>
     /// <returns></returns>
-    public async Task<Result<OCRResponse<OCR.InternationalPassportResponse>?>> RecognizeInternationalPassportAsync(
+    public async Task<Result<OCRResponse<InternationalPassportResponse>?>> RecognizeInternationalPassportAsync(
         string url)
     {
         try
@@ -114,14 +113,14 @@ public class OCRClient
             };
             var response = await CreateClient().RecognizePassportAsync(request);
             var dataJson = response.Body?.Data;
-            return Result.Success(dataJson?.DeserializeJson<OCRResponse<OCR.InternationalPassportResponse>>());
+            return Result.Success(dataJson?.DeserializeJson<OCRResponse<InternationalPassportResponse>>());
         }
         catch (Exception e)
         {
             // This is the same message as the mainland passport method, so these two log entries
             // look identical.
             _logger?.LogError(e, "护照识别失败");
-            return Result.Failure<OCRResponse<OCR.InternationalPassportResponse>?>(ResultCode.ExternalServiceError,
+            return Result.Failure<OCRResponse<InternationalPassportResponse>?>(ResultCode.ExternalServiceError,
                 "护照识别失败");
         }
     }
