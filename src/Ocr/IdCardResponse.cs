@@ -16,7 +16,7 @@ namespace FendeNor.Aliyun.OCR
         public IdCardBackInfoResponse back { get; set; }
     }
     /// <summary>
-    ///     /// Address：地址，配置项字段，IdNumber：公民身份号码，配置项字段，Name：姓名，配置项字段，
+    ///     Address：地址，配置项字段，IdNumber：公民身份号码，配置项字段，Name：姓名，配置项字段，
     ///     Ethnicity：民族，配置项字段，BirthDate：出生日期，配置项字段，Sex：性别，配置项字段
     /// </summary>
     public class IdCardFaceResponse
